@@ -222,6 +222,16 @@ public class MenuScript : MonoBehaviour
 				
 				GUI.skin = updateSkin;
 				if (updateVisible1 == bool_array) {
+						if (GUI.Button (new Rect (scale.x + 465, scale.y + 520, 40, 40), "+"))//Acceleration
+								UpdateCarAcceleration ();
+				}
+				if (updateVisible2 == bool_array) {
+						if (GUI.Button (new Rect (scale.x + 482, scale.y + 574, 40, 40), "+"))//Speed
+								UpdateCarSpeed ();
+				}
+				if (updateVisible3 == bool_array) {
+						if (GUI.Button (new Rect (scale.x + 498, scale.y + 626, 40, 40), "+"))//Brakes
+								UpdateCarBrakes ();
 				}
 		}
 		

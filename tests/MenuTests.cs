@@ -233,4 +233,20 @@ public class MenuTests
 		Assert.Contains ("MiniCamera active=False", Play ("send MiniCamera Destroy"));
 	}
 
+	[Fact]
+	public void UpgradeButtonsBuyStatsUntilFull ()
+	{
+		PlayerPrefs.SetInt ("Toatal Coins", 1500);
+		Program.Start ();
+		Play ("click 485 540");
+		Assert.Equal (142, PlayerPrefs.GetInt ("Car1 Acceleration"));
+		Assert.Contains ("Label 901,16 350x200 500\n", Play ("click 485 540"));
+		Assert.Equal (142, PlayerPrefs.GetInt ("Car1 Acceleration"));
+		PlayerPrefs.SetInt ("Toatal Coins", 1000);
+		PlayerPrefs.SetInt ("Car1 Acceleration", 284);
+		var screen = Play ("click 485 540");
+		Assert.Equal (426, PlayerPrefs.GetInt ("Car1 Acceleration"));
+		Assert.DoesNotContain ("Button 466,521 40x40 +", screen);
+		Assert.Contains ("Button 483,575 40x40 +\n", screen);
+	}
 }
