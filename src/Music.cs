@@ -17,7 +17,8 @@ public class Music : MonoBehaviour
 		//Thread Start
 		public virtual void Start ()
 		{
-				PlayerPrefs.SetInt ("tranmission", 1);
+				if (!PlayerPrefs.HasKey ("tranmission"))
+						PlayerPrefs.SetInt ("tranmission", 1);
 				car_SoundPitch = 0;
 				playSound ();//BackGround Music		
 				playCarSound ();//Car Sound

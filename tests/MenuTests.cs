@@ -197,6 +197,8 @@ public class MenuTests
 		Assert.Contains ("DrawTexture 371,271 48x36 transmission_select\n", screen);
 		Assert.Contains ("DrawTexture 99,441 0x20 progressBar_Music\n", screen);
 		Assert.Contains ("DrawTexture 99,515 300x20 progressBar_FX\n", screen);
+		Program.Start ();
+		Assert.Equal (0, PlayerPrefs.GetInt ("tranmission"));
 	}
 
 	[Fact]
