@@ -24,7 +24,7 @@ public class CarGarage : MonoBehaviour
 	
 	private bool showWarning, showConfirmation;
 	
-	private object counter;
+	private int counter;
 	
 	private int Lapcounter = 3;
 	
@@ -42,20 +42,16 @@ public class CarGarage : MonoBehaviour
 		
 		showWarning = false;
 		showConfirmation = false;
-		//get the GameObject which we need to center on screen
-		GameObject g = null;
-		
 		//if the position is not set then set it to the position of the object this script is attached to
 		if(GOLocationSpot == null)
 			GOLocationSpot = transform;
 		
 		foreach(GameObject go in GOList)
 		{
-			g = go as GameObject;
-			g.transform.position = GOLocationSpot.position;
+			go.transform.position = GOLocationSpot.position;
 			
 			//deactivate the object
-			g.SetActive(false);
+			go.SetActive(false);
 		}
 		if(PlayerPrefs.GetInt("NumberofLap")==0)
 		{
@@ -155,7 +151,7 @@ public class CarGarage : MonoBehaviour
 		
 		DisplayGarage();
 		
-		if(counter.ToString()!="5")
+		if(counter!=5)
 		{
 			GUI.skin=btnSkin;
 			if(showConfirmation==false && showWarning==false)
@@ -171,7 +167,7 @@ public class CarGarage : MonoBehaviour
 		
 		
 		
-		if(counter.ToString()!="0")
+		if(counter!=0)
 		{
 			GUI.skin=btnSkin2;
 			if(showConfirmation==false && showWarning==false)
@@ -202,7 +198,7 @@ public class CarGarage : MonoBehaviour
 		}			
 		
 		
-		if(counter.ToString()=="0"){
+		if(counter==0){
 			GUI.Label(new Rect(scale.x+330,scale.y+160,200,100),"Sport car 207");
 			GUI.Label(new Rect(scale.x+625, scale.y+530, 50, 50), "Yes");
 			GUI.Label(new Rect(scale.x+620, scale.y+565, 50, 50), "L4");
@@ -214,7 +210,7 @@ public class CarGarage : MonoBehaviour
 			}
 			
 		}
-		else if(counter.ToString()=="1"){
+		else if(counter==1){
 			GUI.Label(new Rect(scale.x+345,scale.y+160,200,100),"Sport car 209");
 			GUI.Label(new Rect(scale.x+625, scale.y+530, 50, 50), "Yes");
 			GUI.Label(new Rect(scale.x+620, scale.y+565, 50, 50), "V8");
@@ -236,7 +232,7 @@ public class CarGarage : MonoBehaviour
 			}
 			
 		}
-		else if(counter.ToString()=="2"){
+		else if(counter==2){
 			GUI.Label(new Rect(scale.x+300,scale.y+160,250,100),"Sport car 211");
 			GUI.Label(new Rect(scale.x+625, scale.y+530, 50, 50), "Yes");
 			GUI.Label(new Rect(scale.x+620, scale.y+565, 50, 50), "V6");
@@ -256,7 +252,7 @@ public class CarGarage : MonoBehaviour
 			}
 			
 		}
-		else if(counter.ToString()=="3"){
+		else if(counter==3){
 			GUI.Label(new Rect(scale.x+295,scale.y+160,250,100),"Sport car 213");
 			GUI.Label(new Rect(scale.x+625, scale.y+530, 50, 50), "Yes");
 			GUI.Label(new Rect(scale.x+620, scale.y+565, 50, 50), "V8");
@@ -276,7 +272,7 @@ public class CarGarage : MonoBehaviour
 			}
 			
 		}
-		else if(counter.ToString()=="4"){
+		else if(counter==4){
 			GUI.Label(new Rect(scale.x+270,scale.y+160,300,100),"Sport car 215");
 			GUI.Label(new Rect(scale.x+625, scale.y+530, 50, 50), "Yes");
 			GUI.Label(new Rect(scale.x+620, scale.y+565, 50, 50), "V8");
@@ -297,7 +293,7 @@ public class CarGarage : MonoBehaviour
 			}
 			
 		}
-		else if(counter.ToString()=="5"){
+		else if(counter==5){
 			GUI.Label(new Rect(scale.x+265,scale.y+160,300,100),"Sport car 217");
 			GUI.Label(new Rect(scale.x+625, scale.y+530, 50, 50), "Yes");
 			GUI.Label(new Rect(scale.x+620, scale.y+565, 50, 50), "V12");
@@ -359,7 +355,7 @@ public class CarGarage : MonoBehaviour
 		myFxSound.SendMessage("buttonPressed_Select");
 		GUI.DrawTexture(new Rect(scale.x+542,scale.y+665,sBtnSelector.width-25,sBtnSelector.height-8),sBtnSelector);
 		
-		PlayerPrefs.SetInt("CarNumber" , (int) counter);
+		PlayerPrefs.SetInt("CarNumber" , counter);
 		Loading.levelName = "MainMenu";
 		Application.LoadLevel("Loading");
 		
@@ -402,8 +398,7 @@ public class CarGarage : MonoBehaviour
 			
 			showConfirmation = false;
 			unLockCars();
-			var tempCounter=PlayerPrefs.GetInt("Toatal Coins")-requiredPoints;
-			PlayerPrefs.SetInt("Toatal Coins", tempCounter);
+			PlayerPrefs.SetInt("Toatal Coins", PlayerPrefs.GetInt("Toatal Coins")-requiredPoints);
 		}
 		if(GUI.Button(new Rect(440,400,130,50),"NO")){
 			
@@ -428,7 +423,7 @@ public class CarGarage : MonoBehaviour
 	}
 	
 	public virtual void  unLockCars (){
-		switch((int)counter){
+		switch(counter){
 			case 1:
 				PlayerPrefs.SetInt("AvailableCar1", 1);
 			break;
