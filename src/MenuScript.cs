@@ -162,7 +162,6 @@ public class MenuScript : MonoBehaviour
 		//Funtion for Displaying Select Vehicle
 		public virtual void DisplaySelectedCar ()
 		{
-				bool bool_array = true;
 				GUI.Box (new Rect (scale.x - 3, 0, frameTexture.width, frameTexture.height), backgroundframeTexture, GUIStyle.none);
 				if (GUI.RepeatButton (new Rect (scale.x + 415, (scale.y + 645), raceBtnTexture.width - 150, raceBtnTexture.height), raceBtnTexture)) {//Race Button
 						myFxSound.SendMessage ("buttonPressed_Race");
@@ -221,15 +220,15 @@ public class MenuScript : MonoBehaviour
 				}
 				
 				GUI.skin = updateSkin;
-				if (updateVisible1 == bool_array) {
+				if (updateVisible1) {
 						if (GUI.Button (new Rect (scale.x + 465, scale.y + 520, 40, 40), "+"))//Acceleration
 								UpdateCarAcceleration ();
 				}
-				if (updateVisible2 == bool_array) {
+				if (updateVisible2) {
 						if (GUI.Button (new Rect (scale.x + 482, scale.y + 574, 40, 40), "+"))//Speed
 								UpdateCarSpeed ();
 				}
-				if (updateVisible3 == bool_array) {
+				if (updateVisible3) {
 						if (GUI.Button (new Rect (scale.x + 498, scale.y + 626, 40, 40), "+"))//Brakes
 								UpdateCarBrakes ();
 				}
@@ -407,8 +406,7 @@ public class MenuScript : MonoBehaviour
 		public virtual void updateBtnsVisible ()
 		{
 				//******************Car1*******************************
-				int CarNumberEqualToZero = PlayerPrefs.GetInt ("CarNumber");//Selected Car1
-				if (CarNumberEqualToZero == 0) {
+				if (PlayerPrefs.GetInt ("CarNumber") == 0) {//Selected Car1
 			
 						//Acceleration
 						if (PlayerPrefs.GetInt ("Car1 Acceleration") == 426)
@@ -421,8 +419,7 @@ public class MenuScript : MonoBehaviour
 								updateVisible3 = false;
 				}
 				//*******************Car 2**************************************
-				int CarNumberEqualToOne = PlayerPrefs.GetInt ("CarNumber");//Selected Car2
-				if (CarNumberEqualToOne == 1) {
+				if (PlayerPrefs.GetInt ("CarNumber") == 1) {//Selected Car2
 						//Acceleration
 						if (PlayerPrefs.GetInt ("Car2 Acceleration") == 426)
 								updateVisible1 = false;
@@ -434,8 +431,7 @@ public class MenuScript : MonoBehaviour
 								updateVisible3 = false;
 				}
 				//*******************Car 3**************************************
-				int CarNumberEqualToTwo = PlayerPrefs.GetInt ("CarNumber");//Selected Car3
-				if (CarNumberEqualToTwo == 2) {
+				if (PlayerPrefs.GetInt ("CarNumber") == 2) {//Selected Car3
 						//Acceleration
 						if (PlayerPrefs.GetInt ("Car3 Acceleration") == 426)
 								updateVisible1 = false;
