@@ -105,7 +105,7 @@ public class MenuScript : MonoBehaviour
 
             //Background renders First
 			GUI.skin = bgSkin;
-			GUI.Box (new Rect (0, 0, 1024, 768), string.Empty);//BackGround
+			GUI.Box (new Rect (0, 0, originalWidth, originalHeight), string.Empty);//BackGround
 
 
 			

@@ -94,7 +94,7 @@ public class SettingsButton : MonoBehaviour
         
             //_________________Background image 1024 * 768
 			GUI.skin = bgSkin;
-		    GUI.Box(new Rect(0 ,0,1024 ,768 ),string.Empty);                 //Background Texture
+		    GUI.Box(new Rect(0 ,0,originalWidth ,originalHeight ),string.Empty);                 //Background Texture
 		    
 			if(GUI.Button(new Rect(scale.x + 795 ,scale.y + 132 ,texture1.width ,texture1.height ),texture1 ,GUIStyle.none ))
 			{

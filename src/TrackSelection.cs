@@ -88,7 +88,7 @@ public class TrackSelection : MonoBehaviour
         
         //_________________Background image 1024 * 768
         GUI.skin = bgSkin;
-        GUI.Box(new Rect(0 ,0,1024 ,768 ),string.Empty);                 //Background Texture
+        GUI.Box(new Rect(0 ,0,originalWidth ,originalHeight ),string.Empty);                 //Background Texture
 			
 			//__________Select Button
 			
