@@ -26,7 +26,7 @@ public class TrackSelection : MonoBehaviour
 	public Texture sBtnSelector;
 	
 	//____________________My texture Vars
-	private Texture tempTexture2;
+	private Texture tempTexture3;
     
     public Texture frameTexture2;
     public Texture backgroundFrameTexture2;
@@ -48,7 +48,7 @@ public class TrackSelection : MonoBehaviour
     public int selGridInt = 1;
     
 	private bool bol;
-	private int counter2;
+	private int shownTrack;
 	
 	private int Lapcounter ;
 	
@@ -65,7 +65,7 @@ public class TrackSelection : MonoBehaviour
 				PlayerPrefs.SetInt("NumberofLap",3);
 			}
 			Lapcounter = PlayerPrefs.GetInt("NumberofLap");
-			counter2 = PlayerPrefs.GetInt("SelectedTrack");
+			shownTrack = PlayerPrefs.GetInt("SelectedTrack");
 	}
 	
 	public void Update ()
@@ -92,7 +92,7 @@ public class TrackSelection : MonoBehaviour
 			
 			//__________Select Button
 			
-			switch(counter2)
+			switch(shownTrack)
 			{
 				case 0:
 				if(GUI.RepeatButton(new Rect(scale.x + 530 ,scale.y + 660 ,selectBtnTexture.width ,selectBtnTexture.height ),selectBtnTexture))
@@ -154,7 +154,7 @@ public class TrackSelection : MonoBehaviour
 			}
 			else
 			{
-				texture3 = tempTexture2;
+				texture3 = tempTexture3;
 			}
 			GUI.Box(new Rect(scale.x, 0 ,backgroundFrameTexture2.width ,backgroundFrameTexture2.height ),backgroundFrameTexture2 ,GUIStyle.none);	
 			GUI.Box(new Rect(scale.x + 760, scale.y + 78,frameTexture2.width ,frameTexture2.height ),frameTexture2 ,GUIStyle.none);
@@ -163,7 +163,7 @@ public class TrackSelection : MonoBehaviour
 			
 			// Left and Right button to slide banners
 			
-			if(counter2 != 2)
+			if(shownTrack != 2)
 			{
 				GUI.skin = btnSkin;		
 				if(GUI.Button(new Rect(scale.x + 700,scale.y + 390,54,64)," "))
@@ -172,7 +172,7 @@ public class TrackSelection : MonoBehaviour
 					myFxSound.SendMessage("buttonPressed_SetCar");
 				}
 			}
-			if(counter2 != 0)
+			if(shownTrack != 0)
 			{
 				GUI.skin = btnSkin2;
 				if(GUI.Button(new Rect(scale.x + 250,scale.y + 390,54,64)," "))
@@ -216,7 +216,7 @@ public class TrackSelection : MonoBehaviour
 			}
 
 			//__________________Next and Previous Track	
-			switch(counter2)
+			switch(shownTrack)
 			{
 				case 0:
 					GUI.Label(new Rect(scale.x + 35 ,scale.y +157 ,300 ,50 ),"Track 1");
@@ -256,16 +256,16 @@ public class TrackSelection : MonoBehaviour
 		
 	public void ShowNext()
 	{
-		if(counter2<2)
+		if(shownTrack<2)
 		{
-			counter2+=1;
+			shownTrack+=1;
 		}
 	}
 	public void ShowPrevious()
 	{
-		if (counter2 > 0)
+		if (shownTrack > 0)
 		{
-			counter2-=1;
+			shownTrack-=1;
 		}
 	}
 	public void selectTracks()
@@ -273,7 +273,7 @@ public class TrackSelection : MonoBehaviour
 		myFxSound.SendMessage("buttonPressed_Select");
 		GUI.DrawTexture(new Rect(scale.x + 542,scale.y + 665,sBtnSelector.width - 25,sBtnSelector.height - 8),sBtnSelector);
 		PlayerPrefs.SetInt("NumberofLap",Lapcounter);
-		PlayerPrefs.SetInt("SelectedTrack",counter2);
+		PlayerPrefs.SetInt("SelectedTrack",shownTrack);
 		Application.LoadLevel("MainMenu");
 	}		
 
