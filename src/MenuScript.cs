@@ -387,7 +387,7 @@ public class MenuScript : MonoBehaviour
 		}
 
 		//IEnumerator With WaiTime
-		public virtual IEnumerator IEnumerator ()
+		public virtual IEnumerator WaitWithActivityIndicator ()
 		{
 				#if UNITY_IPHONE
 				Handheld.SetActivityIndicatorStyle (UnityEngine.iOS.ActivityIndicatorStyle.DontShow);

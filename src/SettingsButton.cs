@@ -335,7 +335,7 @@ public class SettingsButton : MonoBehaviour
 		
 	}
 	
-	public IEnumerator IEnumerator ()
+	public IEnumerator LoadWithActivityIndicator ()
 	{
 	    Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Small);
 		Handheld.StartActivityIndicator();
